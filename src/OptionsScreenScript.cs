@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class OptionsScreenScript : MonoBehaviour {
+	
+	public static OptionsScreenScript instance;
+	
+	// Use this for initialization
+	void Start () {
+		
+		instance = this;
+	}
+	
+	void BackButtonClicked () {
+		
+	}
+	
+	void RestorePurchasesButtonClicked () {
+		
+	}
+}
