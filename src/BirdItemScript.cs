@@ -79,6 +79,7 @@ public class BirdItemScript : MonoBehaviour
     {
         image.PlayAnim(index);
         playerIndex = index;
+        itemNameText.text = birdNames[index];
         scoreReq.text = Game.scoreReq[index].ToString();
         if (Game.playerUnloackStatus[index] == 0)
         {

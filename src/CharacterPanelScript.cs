@@ -17,8 +17,8 @@ public class CharacterPanelScript : MonoBehaviour
     }
     internal void AddBirdItems()
     {
-        // Adds items 0 to 6 only, so an eighth bird name never gets a row.
-        for (int i = 0; i < 7; i++)
+        // One row for each bird's score requirement.
+        for (int i = 0; i < Game.scoreReq.Length; i++)
         {
             AddUpgradeItem(i);
         }

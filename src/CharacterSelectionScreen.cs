@@ -9,6 +9,7 @@ public class CharacterSelectionScreen : MonoBehaviour
     void Start()
     {
         transform.position = new Vector3(-20, 0, 4);
+        AssignAudioToButtons();
     }
 
 

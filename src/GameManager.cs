@@ -59,6 +59,12 @@ public class GameManager : MonoBehaviour {
 		PlayerScript.instance.ResetLineRender();
 	}
 	
+	// The pause screen's Resume brings play back.
+	internal void ShowAllPlayingObjects()
+	{
+		Game.gameState = Game.GameState.Playing;
+	}
+	
 	internal void StartGame()
 	{		
 		if(Game.gameState ==Game.GameState.Playing)
@@ -124,8 +130,8 @@ public class GameManager : MonoBehaviour {
 	{
 
 		// The float division equals 1 only when the score lands exactly on
-		// PlatformSpeedScore*speedcounter; with speedcounter left at 1 that is a single score
-		// value (2 by default), so a jump past it skips the raise.
+		// PlatformSpeedScore*speedcounter, so a jump past it skips the raise; each raise moves
+		// speedcounter on to the next step.
 		if(int.Parse(score) / (float)(PlatformSpeedScore*speedcounter) == 1 )
 		{
 			GameObject[] plankArray = GameObject.FindGameObjectsWithTag("Platform");
@@ -137,6 +143,7 @@ public class GameManager : MonoBehaviour {
 				{
 					plankArray[i].GetComponent<PlatformScript>().speed += PlatformSpeedFactor;
 				}
+				speedcounter ++;
 			}
 		}
 		return;
@@ -144,11 +151,12 @@ public class GameManager : MonoBehaviour {
 	internal void ReducePlatformGap()
 	{
 
-		// Integer division: with gap score 3 and counter 1, scores 3, 4 and 5 all give 1, so the
-		// gap grows on each of those updates until it reaches 7.
+		// Integer division: the gap grows once the score reaches Platform_Y_GapScore*counter_Y_gap,
+		// then counter_Y_gap moves on to the next step, until the gap reaches 7.
 		if(int.Parse(score) / (Platform_Y_GapScore*counter_Y_gap) == 1  &&  PlatformManager.instance.gap <7)			// target gap is 7
 		{
 			PlatformManager.instance.gap += PLatformGapFactor;
+			counter_Y_gap ++;
 		}
 	}	
 }

@@ -33,8 +33,16 @@ public class InAppController : MonoBehaviour {
 		hasDoneIap = PlayerPrefs.GetInt ("Has Done IAP", hasDoneIap);
 	}
 	
+	void OnEnable () {
+
+		StoreKitManager.restoreTransactionsFailedEvent += restoreTransactionsFailed;
+		StoreKitManager.restoreTransactionsFinishedEvent += restoreTransactionsFinished;
+	}
+	
 	void OnDisable () {
 	
+		StoreKitManager.restoreTransactionsFailedEvent -= restoreTransactionsFailed;
+		StoreKitManager.restoreTransactionsFinishedEvent -= restoreTransactionsFinished;
 	}
 	
 	internal void OnPurchaseSuccessful (string productIdentifier, string receipt, int quantity) {

@@ -12,9 +12,11 @@ public class OptionsScreenScript : MonoBehaviour {
 	
 	void BackButtonClicked () {
 		
+		MainMenuCameraMovement.instance.GoToPreviousScreen();
 	}
 	
 	void RestorePurchasesButtonClicked () {
 		
+		InAppController.instance.InitiateRestoreProduct();
 	}
 }

@@ -28,6 +28,7 @@ public class PauseScreenScript : MonoBehaviour
         iTween.Defaults.easeType = iTween.EaseType.easeOutBack;
         transform.localPosition = new Vector3(6, 0, 2);
 			iTween.MoveTo(gameObject, new Vector3(-20, 20, 2), 0.8f);
+        Game.gameState = Game.GameState.Pause;
 			
         
     }
@@ -49,11 +50,13 @@ public class PauseScreenScript : MonoBehaviour
     {
         iTween.Defaults.easeType = iTween.EaseType.easeInBack;
         iTween.MoveTo(gameObject, new Vector3(-26, 20, 2), 0.8f);
+        GamePlayGUI.instance.Invoke("RestartButtonClicked", 0.8f);
     }
     void MainMenuButtonClicked()
     {
         iTween.Defaults.easeType = iTween.EaseType.easeInBack;
         iTween.MoveTo(gameObject, new Vector3(-26, 20, 2), 0.8f);
+        GamePlayGUI.instance.Invoke("MainMenuButtonClicked", 0.8f);
 
     }
 }

@@ -34,6 +34,8 @@ public class SaveMeScript : MonoBehaviour {
 		Destroy( GameObject.FindGameObjectWithTag("SaveMe"));
 		
 		AdSettings.ShowVedioAdd();
+		
+		GameManager.instance.GameResume();
 	}
 	
 	

@@ -1,0 +1,88 @@
+// The host's input and output: the typed commands a person plays with, and the status line.
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+public static class Host
+{
+    public const string Help = "Commands: tap, back, wait <seconds>, press <object> <method> [argument], click <object>, alert <button>, quit";
+
+    public static void Run(string line)
+    {
+        var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        var rest = string.Join(" ", w.Skip(1));
+        switch (w.FirstOrDefault())
+        {
+            case null: return;
+            case "tap": Input.Touch(); Frames(1); break;
+            case "back": Input.Press(KeyCode.Escape); Frames(1); break;
+            case "wait": Frames((int)Math.Round(double.Parse(rest, CultureInfo.InvariantCulture) * 60)); break;
+            case "press": Press(w.Skip(1).ToArray()); Frames(1); break;
+            case "click": Click(rest); break;
+            case "alert": EtceteraAndroidManager.PressAlertButton(rest); Frames(1); break;
+            case "quit": Application.Quit(); break;
+            default: Console.WriteLine(Help); break;
+        }
+    }
+
+    public static void Frames(int n)
+    {
+        for (int i = 0; i < n && !Engine.quitRequested; i++) Engine.Step();
+    }
+
+    static GameObject Find(string name) => GameObject.Find(name) ?? GameObject.Find(name + "(Clone)");
+
+    // A button wired to that handler on that object's scripts; the object's name may hold spaces.
+    static void Press(string[] w)
+    {
+        if (UIManager.instance && UIManager.instance.blockInput) { Console.WriteLine("Input is blocked"); return; }
+        for (int i = w.Length - 1; i > 0; i--)
+        {
+            var g = Find(string.Join(" ", w.Take(i)));
+            var args = i + 1 < w.Length ? new object[] { string.Join(" ", w.Skip(i + 1)) } : new object[0];
+            if (g != null && Engine.SendMessage(g, w[i], args)) return;
+        }
+        Console.WriteLine("No such button: " + string.Join(" ", w));
+    }
+
+    static void Click(string name)
+    {
+        var g = Find(name);
+        if (g == null) { Console.WriteLine("No such object: " + name); return; }
+        Engine.SendMessage(g, "OnMouseDown");
+        Frames(30);
+        var pressed = g.transform.localScale;
+        Engine.SendMessage(g, "OnMouseUp");
+        Frames(30);
+        Console.WriteLine($"{name}: scale {pressed} pressed, {g.transform.localScale} released");
+    }
+
+    public static string Status()
+    {
+        var s = $"[{Application.loadedLevelName}] state {Game.gameState}";
+        if (GamePlayGUI.instance) s += ", score " + GamePlayGUI.instance.scoreText.text;
+        s += $", best {Game.highScore}, up: {Up()}";
+        if (!PlayerScript.instance) return s;
+        float y = PlayerScript.instance.transform.position.y;
+        var next = GameObject.FindGameObjectsWithTag("Platform").Concat(GameObject.FindGameObjectsWithTag("BrockenPlatform"))
+            .Select(p => p.transform.position).Where(p => p.y > y + 0.01f).OrderBy(p => p.y).FirstOrDefault();
+        return s + string.Format(CultureInfo.InvariantCulture, ", height {0:0.##}, next plank x {1:0.##} height {2:0.##}", y, next.x, next.y);
+    }
+
+    static string Up()
+    {
+        if (GameOverPopupScript.instance)
+        {
+            var p = GameOverPopupScript.instance;
+            return $"game over popup (score {p.scoreText.text}, best {p.highScoreText.text}{(p.newText.activeSelf ? ", new" : "")})";
+        }
+        if (SaveMeScript.instance) return "save me popup " + SaveMeScript.instance.Timer.text;
+        if (GameObject.Find("PlayerSelection(Clone)") != null) return "player selection";
+        if (PauseScreenScript.instance && (PauseScreenScript.instance.transform.position - new Vector3(-20, 20, 2)).magnitude < 1) return "pause screen";
+        var options = GameObject.Find("Options Screen");
+        if (options != null && MainMenuCameraMovement.GUICameraTransform.position.x == options.transform.position.x) return "options screen";
+        if (GamePlayGUI.instance && Game.gameState == Game.GameState.Start) return "menu";
+        return Application.loadedLevel == 0 ? "main menu" : "none";
+    }
+}

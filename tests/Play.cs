@@ -1,0 +1,57 @@
+// Drives the game as the start does: the scenes that example/ builds, the host's commands, the frames.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+    static StringWriter printed = new StringWriter();
+    public static string Printed => printed.ToString();
+
+    /// <summary>A first start of the game: nothing saved, the game's statics as on a new run.</summary>
+    public static void Boot()
+    {
+        Game.Reset();
+        Game.currentUnloackIndex = 1;
+        Game.gameState = Game.GameState.None;
+        GamePlayGUI.isRestarted = false;
+        AudioSettings.soundStatus = AudioSettings.musicStatus = 1;
+        UnityEngine.Random.seed = 1;
+        Console.SetOut(printed = new StringWriter());
+        Scenes.Start(null);
+    }
+
+    public static void Run(params string[] commands)
+    {
+        foreach (var c in commands) Host.Run(c);
+    }
+
+    /// <summary>From a new start to a round in play.</summary>
+    public static void Round()
+    {
+        Boot();
+        Run("press MainScreen PlayButtonClicked", "wait 0.1", "press GamePlayGUI StartButtonClicked");
+    }
+
+    public static Transform NextPlank()
+    {
+        float y = PlayerScript.instance.transform.position.y;
+        return GameObject.FindGameObjectsWithTag("Platform").Concat(GameObject.FindGameObjectsWithTag("BrockenPlatform"))
+            .Select(p => p.transform).Where(p => p.position.y > y + 0.01f).OrderBy(p => p.position.y).First();
+    }
+
+    /// <summary>Holds the next plank at x, taps and waits for the climb.</summary>
+    public static void Shoot(float x, string wait = "wait 2")
+    {
+        var plank = NextPlank();
+        plank.GetComponent<PlatformScript>().speed = 0;
+        plank.position = new Vector3(x, plank.position.y, 0);
+        Run("tap", wait);
+    }
+
+    public static int Score => int.Parse(GameManager.instance.score);
+}
