@@ -12,6 +12,9 @@ static class Play
     static StringWriter printed = new StringWriter();
     public static string Printed => printed.ToString();
 
+    /// <summary>Forgets what was printed so far.</summary>
+    public static void Mark() => Console.SetOut(printed = new StringWriter());
+
     /// <summary>A first start of the game: nothing saved, the game's statics as on a new run.</summary>
     public static void Boot()
     {
@@ -21,7 +24,7 @@ static class Play
         GamePlayGUI.isRestarted = false;
         AudioSettings.soundStatus = AudioSettings.musicStatus = 1;
         UnityEngine.Random.seed = 1;
-        Console.SetOut(printed = new StringWriter());
+        Mark();
         Scenes.Start(null);
     }
 
@@ -50,6 +53,17 @@ static class Play
         var plank = NextPlank();
         plank.GetComponent<PlatformScript>().speed = 0;
         plank.position = new Vector3(x, plank.position.y, 0);
+        Run("tap", wait);
+    }
+
+    /// <summary>Moves every plank above aside, taps and waits past the game-over popup.</summary>
+    public static void Miss(string wait = "wait 2.5")
+    {
+        foreach (var p in GameObject.FindGameObjectsWithTag("Platform").Where(p => p.transform.position.y > PlayerScript.instance.transform.position.y))
+        {
+            p.GetComponent<PlatformScript>().speed = 0;
+            p.transform.position = new Vector3(2, p.transform.position.y, 0);
+        }
         Run("tap", wait);
     }
 
