@@ -127,6 +127,7 @@ public class JobTests
         Assert.Equal(6.5f, PlatformManager.instance.gap);
         Play.Shoot(0.6f);
         Assert.Equal(6f, Fastest());
+        Assert.Equal(6.5f, PlatformManager.instance.gap);
         Play.Shoot(0.6f);
         Play.Shoot(0.6f);
         Play.Shoot(0.6f);
@@ -134,6 +135,7 @@ public class JobTests
         Play.Shoot(0.6f);
         Assert.Equal(9, Play.Score);
         Assert.Equal(7f, PlatformManager.instance.gap);
+        Assert.Contains(GameObject.FindGameObjectsWithTag("Platform").Concat(GameObject.FindGameObjectsWithTag("BrockenPlatform")), p => p.name != "Plank 0(Clone)" && p.transform.position.y > PlayerScript.instance.transform.position.y);
     }
 
     [Fact]
@@ -208,13 +210,14 @@ public class JobTests
         var settings = AudioSettings.instance;
         Assert.Equal(1, settings.soundButton.StateNum);
         Assert.Equal("Sound Off", settings.soundText.text);
-        Assert.Equal(0, PlayerPrefs.GetInt("Sound Status"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Sound Status", 1));
         Assert.False(GameObject.Find("Menu Music").GetComponent<AudioSource>().mute);
         Play.Run("press AudioSettings MusicONOFFButtonClicked");
         Assert.True(GameObject.Find("Menu Music").GetComponent<AudioSource>().mute);
         Assert.Equal("Music Off", settings.musicText.text);
         Play.Run("press AudioSettings MusicONOFFButtonClicked");
         Assert.Equal(0, settings.musicButton.StateNum);
+        AudioSettings.soundStatus = 1;
         Play.Run("press MainScreen PlayButtonClicked", "wait 0.1");
         Assert.True(SoundFxManager.instance.perfectHitSound.mute);
         Assert.False(SoundFxManager.instance.gameMusic.mute);
@@ -279,7 +282,9 @@ public class JobTests
         Play.Run("press GameOverPopup RestartButtonClicked", "wait 0.1");
         Play.Mark();
         Play.Miss();
-        Play.Run("press PlayerSelection ShowVedioAdd");
+        Play.Run("press GameOverPopup RestartButtonClicked", "wait 0.1");
+        Play.Shoot(0.6f);
+        Play.Miss();
         Assert.DoesNotContain("Ad: interstitial", Play.Printed);
         Assert.DoesNotContain("Ad: banner shown", Play.Printed);
     }
@@ -318,10 +323,12 @@ public class JobTests
         Play.Round();
         Play.Run("press GamePlayGUI ShowSaveMePopup", "wait 2.1");
         Assert.Equal("3", SaveMeScript.instance.Timer.text);
+        Game.gameState = Game.GameState.GameOver;
         Play.Run("press SaveMe SaveMeButtonClicked", "wait 0.1");
         Assert.Contains("Ad: video shown", Play.Printed);
         Assert.False(SaveMeScript.instance);
         Assert.Equal(Game.GameState.Playing, Game.gameState);
+        Assert.True(SoundFxManager.instance.playerReached.isPlaying);
         Play.Run("press GamePlayGUI ShowSaveMePopup", "wait 5.5");
         Assert.Equal(Game.GameState.Playing, Game.gameState);
         Play.Run("wait 1");

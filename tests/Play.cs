@@ -33,10 +33,11 @@ static class Play
         foreach (var c in commands) Host.Run(c);
     }
 
-    /// <summary>From a new start to a round in play.</summary>
-    public static void Round()
+    /// <summary>From a new start, with what the setup saved, to a round in play.</summary>
+    public static void Round(Action setup = null)
     {
         Boot();
+        setup?.Invoke();
         Run("press MainScreen PlayButtonClicked", "wait 0.1", "press GamePlayGUI StartButtonClicked");
     }
 
