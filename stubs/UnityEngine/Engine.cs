@@ -67,9 +67,9 @@ namespace UnityEngine
         /// <summary>Awake, OnEnable and OnDisable as the behaviour's object and flag allow.</summary>
         internal static void Refresh(MonoBehaviour m)
         {
-            bool on = !m.destroyed && !m.doomed && m.gameObject.activeInHierarchy;
-            if (on && !m.awoken) { m.awoken = true; Send(m, "Awake"); }
-            on = on && m.enabled && !m.doomed && m.gameObject.activeInHierarchy;
+            bool Alive() => !m.destroyed && !m.doomed && m.gameObject.activeInHierarchy;
+            if (Alive() && !m.awoken) { m.awoken = true; Send(m, "Awake"); }
+            bool on = Alive() && m.enabled;
             if (on == m.live) return;
             m.live = on;
             Send(m, on ? "OnEnable" : "OnDisable");
@@ -199,7 +199,7 @@ namespace UnityEngine
             routines.RemoveAll(r => r.owner.destroyed);
         }
 
-        static IEnumerable<T> Parts<T>() => Live().SelectMany(g => g.components.OfType<T>()).ToList();
+        internal static IEnumerable<T> Parts<T>() => Live().SelectMany(g => g.components.OfType<T>()).ToList();
 
         // Each frame, two active box colliders that begin to overlap each get OnTriggerEnter.
         static void Triggers()
@@ -229,7 +229,5 @@ namespace UnityEngine
                 SendMessage(r.gameObject, seen ? "OnBecameVisible" : "OnBecameInvisible");
             }
         }
-
-        internal static IEnumerable<Collider> Colliders() => Parts<Collider>();
     }
 }

@@ -108,7 +108,7 @@ namespace UnityEngine
             hitInfo = default;
             var dir = direction / direction.magnitude;
             float[] o = { origin.x, origin.y, origin.z }, v = { dir.x, dir.y, dir.z };
-            foreach (var c in Engine.Colliders())
+            foreach (var c in Engine.Parts<Collider>())
             {
                 var (lo, hi) = c.Box();
                 float[] a = { lo.x, lo.y, lo.z }, b = { hi.x, hi.y, hi.z };
