@@ -64,10 +64,18 @@ public static class Host
         if (GamePlayGUI.instance) s += ", score " + GamePlayGUI.instance.scoreText.text;
         s += $", best {Game.highScore}, up: {Up()}";
         if (!PlayerScript.instance) return s;
+        var plank = NextPlank();
+        var next = plank ? plank.position : Vector3.zero;
+        return s + string.Format(CultureInfo.InvariantCulture, ", height {0:0.##}, next plank x {1:0.##} height {2:0.##}",
+            PlayerScript.instance.transform.position.y, next.x, next.y);
+    }
+
+    /// <summary>The lowest plank above the player, or null.</summary>
+    public static Transform NextPlank()
+    {
         float y = PlayerScript.instance.transform.position.y;
-        var next = GameObject.FindGameObjectsWithTag("Platform").Concat(GameObject.FindGameObjectsWithTag("BrockenPlatform"))
-            .Select(p => p.transform.position).Where(p => p.y > y + 0.01f).OrderBy(p => p.y).FirstOrDefault();
-        return s + string.Format(CultureInfo.InvariantCulture, ", height {0:0.##}, next plank x {1:0.##} height {2:0.##}", y, next.x, next.y);
+        return GameObject.FindGameObjectsWithTag("Platform").Concat(GameObject.FindGameObjectsWithTag("BrockenPlatform"))
+            .Select(p => p.transform).Where(p => p.position.y > y + 0.01f).OrderBy(p => p.position.y).FirstOrDefault();
     }
 
     static string Up()

@@ -43,7 +43,7 @@ public class JobTests
     public void J03_ATapShootsTheRopeAndClimbsOntoThePlank()
     {
         Play.Round();
-        var plank = Play.NextPlank();
+        var plank = Host.NextPlank();
         int planks = GameObject.FindGameObjectsWithTag("Platform").Length;
         Play.Run("wait 0.3", "tap", "wait 2");
         Assert.Equal(1, Play.Score);
@@ -54,7 +54,7 @@ public class JobTests
         Play.Run("wait 0.5");
         Assert.Equal(x, plank.position.x);
         Assert.Equal(planks, GameObject.FindGameObjectsWithTag("Platform").Length);
-        var next = Play.NextPlank();
+        var next = Host.NextPlank();
         float lo = 0, hi = 0;
         for (int i = 0; i < 120; i++) { Play.Run("wait 0.02"); lo = System.Math.Min(lo, next.position.x); hi = System.Math.Max(hi, next.position.x); }
         Assert.InRange(lo, -2.2f, -1.8f);
@@ -99,11 +99,11 @@ public class JobTests
     public void J06_ABrokenPlankBreaksUnderThePlayer()
     {
         Play.Round();
-        var next = Play.NextPlank();
+        var next = Host.NextPlank();
         Object.Instantiate(PlatformManager.instance.pillerObject[5], next.position, Quaternion.identity);
         Object.Destroy(next.gameObject);
         Play.Run("wait 0.1");
-        var broken = Play.NextPlank();
+        var broken = Host.NextPlank();
         Play.Shoot(0.6f);
         Assert.Equal(broken, GameManager.instance.currentPlank);
         Assert.True(broken.gameObject.activeSelf);

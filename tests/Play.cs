@@ -41,17 +41,10 @@ static class Play
         Run("press MainScreen PlayButtonClicked", "wait 0.1", "press GamePlayGUI StartButtonClicked");
     }
 
-    public static Transform NextPlank()
-    {
-        float y = PlayerScript.instance.transform.position.y;
-        return GameObject.FindGameObjectsWithTag("Platform").Concat(GameObject.FindGameObjectsWithTag("BrockenPlatform"))
-            .Select(p => p.transform).Where(p => p.position.y > y + 0.01f).OrderBy(p => p.position.y).First();
-    }
-
     /// <summary>Holds the next plank at x, taps and waits for the climb.</summary>
     public static void Shoot(float x, string wait = "wait 2")
     {
-        var plank = NextPlank();
+        var plank = Host.NextPlank();
         plank.GetComponent<PlatformScript>().speed = 0;
         plank.position = new Vector3(x, plank.position.y, 0);
         Run("tap", wait);

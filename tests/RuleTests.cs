@@ -115,7 +115,7 @@ public class RuleTests
     public void LeavingABrokenPlankInTimeKeepsItWhole()
     {
         Play.Round();
-        var next = Play.NextPlank();
+        var next = Host.NextPlank();
         var broken = (GameObject)Object.Instantiate(PlatformManager.instance.pillerObject[5], next.position, Quaternion.identity);
         Object.Destroy(next.gameObject);
         Play.Run("wait 0.1");
