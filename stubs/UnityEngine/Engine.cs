@@ -59,7 +59,7 @@ namespace UnityEngine
             }
         }
 
-        internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed && g.activeInHierarchy).ToList();
+        internal static List<GameObject> Live() => objects.Where(g => !g.destroyed && g.activeInHierarchy).ToList();
 
         internal static IEnumerable<Object> Tree(GameObject g) =>
             new Object[] { g }.Concat(g.components).Concat(g.transform.children.ToList().SelectMany(c => Tree(c.gameObject)));
@@ -199,12 +199,12 @@ namespace UnityEngine
             routines.RemoveAll(r => r.owner.destroyed);
         }
 
-        internal static IEnumerable<T> Parts<T>() => Live().SelectMany(g => g.components.OfType<T>()).ToList();
+        internal static List<T> Parts<T>() => Live().SelectMany(g => g.components.OfType<T>()).ToList();
 
         // Each frame, two active box colliders that begin to overlap each get OnTriggerEnter.
         static void Triggers()
         {
-            var cs = Parts<Collider>().ToList();
+            var cs = Parts<Collider>();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < cs.Count; i++)
                 for (int j = i + 1; j < cs.Count; j++)
