@@ -48,7 +48,6 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color green => new Color(0, 1, 0);
-        public static Color white => new Color(1, 1, 1);
     }
 
     public static class Mathf { public static int Max(int a, int b) => Math.Max(a, b); }
@@ -56,7 +55,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 60;
-        public static float time => (float)Engine.time;
     }
 
     public enum KeyCode { None, Escape }
@@ -97,7 +95,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public float distance;
-        public Vector3 point;
     }
 
     public static class Physics
@@ -123,7 +120,7 @@ namespace UnityEngine
                     exit = Math.Min(exit, Math.Max(t1, t2));
                 }
                 if (inside || enter > exit || enter > maxDistance || (hitInfo.collider is object && enter >= hitInfo.distance)) continue;
-                hitInfo = new RaycastHit { collider = c, distance = enter, point = origin + dir * enter };
+                hitInfo = new RaycastHit { collider = c, distance = enter };
             }
             return hitInfo.collider is object;
         }
@@ -158,7 +155,7 @@ namespace UnityEngine
     public class TextMesh : Component
     {
         public string text = "";
-        public Color color = Color.white;
+        public Color color;
     }
 
     public class AudioClip : Object { }
