@@ -63,6 +63,9 @@ public static class Host
         var s = $"[{Application.loadedLevelName}] state {Game.gameState}";
         if (GamePlayGUI.instance) s += ", score " + GamePlayGUI.instance.scoreText.text;
         s += $", best {Game.highScore}, up: {Up()}";
+        var hint = GamePlayGUI.instance && GamePlayGUI.instance.missionText.gameObject.activeInHierarchy ? GamePlayGUI.instance.missionText.text : "";
+        if (hint != "") s += ", hint " + string.Join(" ", hint.Split((char[])null, StringSplitOptions.RemoveEmptyEntries));
+        if (BackgroundMovementScript.instance) s += ", sky " + Sky(BackgroundMovementScript.instance);
         if (!PlayerScript.instance) return s;
         var plank = NextPlank();
         var next = plank ? plank.position : Vector3.zero;
@@ -86,11 +89,28 @@ public static class Host
             return $"game over popup (score {p.scoreText.text}, best {p.highScoreText.text}{(p.newText.activeSelf ? ", new" : "")})";
         }
         if (SaveMeScript.instance) return "save me popup " + SaveMeScript.instance.Timer.text;
-        if (GameObject.Find("PlayerSelection(Clone)") != null) return "player selection";
+        if (GameObject.Find("PlayerSelection(Clone)") != null) return $"player selection ({Birds(CharacterPanelScript.instance.characterScrollList.transform)})";
         if (PauseScreenScript.instance && (PauseScreenScript.instance.transform.position - new Vector3(-20, 20, 2)).magnitude < 1) return "pause screen";
         var options = GameObject.Find("Options Screen");
-        if (options != null && MainMenuCameraMovement.GUICameraTransform.position.x == options.transform.position.x) return "options screen";
+        if (options != null && MainMenuCameraMovement.GUICameraTransform.position.x == options.transform.position.x)
+            return $"options screen ({AudioSettings.instance.soundText.text}, {AudioSettings.instance.musicText.text})";
         if (GamePlayGUI.instance && Game.gameState == Game.GameState.Start) return "menu";
         return Application.loadedLevel == 0 ? "main menu" : "none";
+    }
+
+    /// <summary>Each row of the list in order: the bird's name and what the row shows.</summary>
+    static string Birds(Transform list) => string.Join(", ", Enumerable.Range(0, list.childCount).Select(i =>
+    {
+        var b = list.GetChild(i).GetComponent<BirdItemScript>();
+        var state = b.selectImage.activeSelf ? "selected" : b.selectButton.gameObject.activeSelf ? "select button"
+            : b.lockedText.activeSelf ? "locked" + (b.scoreReq.gameObject.activeSelf ? " at " + b.scoreReq.text : "") : "";
+        return (b.itemNameText.text + " " + state).Trim();
+    }));
+
+    /// <summary>The texture each tile shows, and rain, lightning and the moon while they show.</summary>
+    static string Sky(BackgroundMovementScript b)
+    {
+        var tiles = new[] { "Bg1", "Bg2" }.Select(n => GameObject.Find(n).renderer.material.mainTexture.name);
+        return string.Join(" / ", tiles) + (b.rainPfx.emit ? ", rain" : "") + (b.lightining.activeSelf ? ", lightning" : "") + (b.moonGo.activeSelf ? ", moon" : "");
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class Scenes
 {
-    /// <summary>Clears the world, registers the two scenes, loads "Main Menu" and runs its first frame.</summary>
+    /// <summary>Clears the world, registers the two scenes, loads "Main Menu" and runs the frame that loads it and the one that starts it.</summary>
     public static void Start(string prefsFile)
     {
         Engine.Reset();
@@ -13,6 +13,7 @@ public static class Scenes
         Engine.AddScene("Main Menu", MainMenu);
         Engine.AddScene("Game Play", GamePlay);
         Application.LoadLevel(0);
+        Engine.Step();
         Engine.Step();
     }
 
@@ -53,7 +54,9 @@ public static class Scenes
         var main = Add<Camera>(view, c => c.orthographicSize = 8);
         Box(Go("Left Wall", -3.5f, 0, view, "Walls"), 1, 40, true);
         Box(Go("Right Wall", 3.5f, 0, view, "Walls"), 1, 40, true);
-        Box(Go("UpWall", 0, 8.5f, view, "UpWall"), 10, 1, true);
+        // The view follows the player 4 above it, so the top wall's lower edge is 9.5 above the player: past the next
+        // plank (7 at most), short of the one after it (12 at least).
+        Box(Go("UpWall", 0, 6, view, "UpWall"), 10, 1, true);
         var gui = Add<Camera>(Go("GUI Camera", -20, 10), c => c.orthographicSize = 12);
         Add<UIManager>(Go("UIManager"));
         Fader(main, gui);
@@ -130,7 +133,7 @@ public static class Scenes
         {
             var tile = Go(name, 0, y, bg);
             tile.transform.localScale = new Vector3(9, 10, 1);
-            Add<Renderer>(tile);
+            Add<Renderer>(tile, r => r.material.mainTexture = new Texture2D(name + " day"));
             Add<BackgraoundShifting>(tile);
         }
         var moon = Go("Moon", 2, 6, bg);

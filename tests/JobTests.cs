@@ -28,7 +28,7 @@ public class JobTests
     {
         Play.Boot();
         Play.Run("press MainScreen PlayButtonClicked", "wait 0.1");
-        Assert.Contains(GamePlayGUI.instance.missionText.text, new[] { "Score 750\n And \nUnloack Character", "Score 12 Perfect Hit \n And \nUnloack Character" });
+        Assert.Matches("up: menu, hint Score (750|12 Perfect Hit) And Unloack Character,", Host.Status());
         float top = MainMenuEffect.instance.uperPart.transform.position.y, bottom = MainMenuEffect.instance.lowerPart.transform.position.y;
         Play.Mark();
         Play.Run("press GamePlayGUI StartButtonClicked", "wait 0.3");
@@ -79,8 +79,7 @@ public class JobTests
     public void J05_AMissEndsTheRoundAndShowsThePopupASecondLater()
     {
         Play.Round();
-        Play.Shoot(0.6f);
-        Play.Miss("wait 1.3");
+        Play.Run("wait 0.3", "tap", "wait 2.75", "tap", "wait 1.3");
         Assert.Equal(Game.GameState.GameOver, Game.gameState);
         Assert.True(SoundFxManager.instance.gameOverSound.isPlaying);
         Assert.All(GameObject.FindGameObjectsWithTag("Platform"), p => Assert.Equal(1f, p.GetComponent<PlatformScript>().speed));
@@ -180,10 +179,7 @@ public class JobTests
         Game.playerUnloackStatus[3] = 1;
         Play.Miss();
         Play.Run("press GameOverPopup PlayerSelectionScreen", "wait 0.2");
-        var items = Object.FindObjectsOfType(typeof(BirdItemScript)).Cast<BirdItemScript>().OrderBy(b => b.playerIndex).ToArray();
-        Assert.Equal(new[] { "Robin", "Kingfisher", "Parakeet", "Cardinal", "Grosbeak", "Finch", "Rosy Finch", "Bluebird" }, items.Select(b => b.itemNameText.text));
-        Assert.True(items[2].lockedText.activeSelf);
-        Assert.Equal("150", items[2].scoreReq.text);
+        Assert.Contains("player selection (Robin selected, Kingfisher locked at 100, Parakeet locked at 150, Cardinal select button, Grosbeak locked at 250, Finch locked at 300, Rosy Finch locked at 350, Bluebird locked at 400)", Host.Status());
         Assert.Same(SoundFxManager.instance.buttonTapSound, GameObject.Find("Share Button").GetComponent<UIButton>().soundOnClick);
         Play.Mark();
         Play.Run("press PlayerSelection ShowVedioAdd", "press PlayerSelection buyPlayerOne", "press PlayerSelection ShareButtonClicked");
@@ -206,15 +202,15 @@ public class JobTests
     public void J11_SoundAndMusicTogglesMuteAndAreSaved()
     {
         Play.Boot();
-        Play.Run("wait 0.1", "press AudioSettings SoundONOFFButtonClicked");
+        Play.Run("press GUI Camera MoveCameraTo Options Screen", "wait 0.5", "press AudioSettings SoundONOFFButtonClicked");
         var settings = AudioSettings.instance;
         Assert.Equal(1, settings.soundButton.StateNum);
-        Assert.Equal("Sound Off", settings.soundText.text);
+        Assert.Contains("options screen (Sound Off, Music On)", Host.Status());
         Assert.Equal(0, PlayerPrefs.GetInt("Sound Status", 1));
         Assert.False(GameObject.Find("Menu Music").GetComponent<AudioSource>().mute);
         Play.Run("press AudioSettings MusicONOFFButtonClicked");
         Assert.True(GameObject.Find("Menu Music").GetComponent<AudioSource>().mute);
-        Assert.Equal("Music Off", settings.musicText.text);
+        Assert.Contains("options screen (Sound Off, Music Off)", Host.Status());
         Play.Run("press AudioSettings MusicONOFFButtonClicked");
         Assert.Equal(0, settings.musicButton.StateNum);
         AudioSettings.soundStatus = 1;
@@ -367,15 +363,14 @@ public class JobTests
         Assert.Same(bg.bg1Texture[0], tile.GetComponent<Renderer>().material.mainTexture);
         Assert.Equal(20, tile.localPosition.y);
         Assert.True(bg.transform.position.y < 0);
-        for (int i = 0; i < 600; i++) { Play.Run("wait 0.02"); flashed |= bg.lightining.activeSelf; }
+        for (int i = 0; i < 600; i++) { Play.Run("wait 0.02"); flashed |= Host.Status().Contains(", lightning"); }
         Assert.True(flashed);
-        Assert.True(bg.rainPfx.emit);
+        Assert.Contains(", rain,", Host.Status());
         while (bg.eventextureCounter == 0) Play.Shoot(0.6f);
         Assert.True(cloud.localPosition.y > 3);
         Play.Run("wait 10");
-        Assert.True(bg.moonGo.activeSelf);
+        Assert.Contains("sky Bg1 day / Bg2 rain, moon,", Host.Status());
         Assert.True(bg.starPfx.emit);
-        Assert.False(bg.rainPfx.emit);
         cloud.position = new Vector3(5, Camera.main.transform.position.y, 0);
         Play.Run("wait 2");
         Assert.False(cloud.gameObject.activeSelf);
@@ -386,12 +381,11 @@ public class JobTests
     {
         Play.Boot();
         var fader = FaderScript.instance.faderPanel;
-        Play.Run("wait 0.2");
-        Assert.Equal(UIPanelManager.SHOW_MODE.BringInBack, fader.mode);
         Play.Run("press GUI Camera MoveCameraTo Options Screen");
         Assert.True(UIManager.instance.blockInput);
         Assert.Equal(UIPanelManager.SHOW_MODE.BringInForward, fader.mode);
         Play.Run("press MainScreen PlayButtonClicked", "wait 0.2");
+        Assert.Contains("Input is blocked", Play.Printed);
         Assert.Equal(20, MainMenuCameraMovement.GUICameraTransform.position.x);
         Play.Run("wait 0.1");
         Assert.False(UIManager.instance.blockInput);
@@ -399,6 +393,8 @@ public class JobTests
         Play.Run("press Options Screen BackButtonClicked", "wait 0.5");
         Assert.Equal(0, MainMenuCameraMovement.GUICameraTransform.position.x);
         Assert.Equal("Main Menu", Application.loadedLevelName);
+        Play.Run("press MainScreen PlayButtonClicked", "wait 0.2");
+        Assert.Equal(UIPanelManager.SHOW_MODE.BringInBack, FaderScript.instance.faderPanel.mode);
     }
 
     [Fact]
