@@ -51,14 +51,14 @@ static class Play
     }
 
     /// <summary>Moves every plank above aside, taps and waits past the game-over popup.</summary>
-    public static void Miss(string wait = "wait 2.5")
+    public static void Miss()
     {
         foreach (var p in GameObject.FindGameObjectsWithTag("Platform").Where(p => p.transform.position.y > PlayerScript.instance.transform.position.y))
         {
             p.GetComponent<PlatformScript>().speed = 0;
             p.transform.position = new Vector3(2, p.transform.position.y, 0);
         }
-        Run("tap", wait);
+        Run("tap", "wait 2.5");
     }
 
     public static int Score => int.Parse(GameManager.instance.score);
