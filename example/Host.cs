@@ -33,7 +33,7 @@ public static class Host
 
     static GameObject Find(string name) => GameObject.Find(name) ?? GameObject.Find(name + "(Clone)");
 
-    // A button wired to that handler on that object's scripts; the object's name may hold spaces.
+    // A button wired to that handler on that object's scripts, unless the game hides it; the object's name may hold spaces.
     static void Press(string[] w)
     {
         if (UIManager.instance && UIManager.instance.blockInput) { Console.WriteLine("Input is blocked"); return; }
@@ -41,9 +41,19 @@ public static class Host
         {
             var g = Find(string.Join(" ", w.Take(i)));
             var args = i + 1 < w.Length ? new object[] { string.Join(" ", w.Skip(i + 1)) } : new object[0];
+            if (g != null && Hidden(g, w[i])) { Console.WriteLine($"The button for {w[i]} is hidden"); return; }
             if (g != null && Engine.SendMessage(g, w[i], args)) return;
         }
         Console.WriteLine("No such button: " + string.Join(" ", w));
+    }
+
+    /// <summary>Whether the object's script holds the handler's button and the game hides it: a bird's select, the main menu's reset.</summary>
+    static bool Hidden(GameObject g, string method)
+    {
+        var bird = g.GetComponent<BirdItemScript>();
+        var main = g.GetComponent<MainScreen>();
+        var button = method == "SelectButtonClicked" && bird ? bird.selectButton.gameObject : method == "ResetButtonClicked" && main ? main.resetButton : null;
+        return button != null && !button.activeInHierarchy;
     }
 
     static void Click(string name)

@@ -17,6 +17,11 @@ public class JobTests
         Game.highScore = 9;
         Game.SaveGameSettings();
         Play.Run("press MainScreen ResetButtonClicked", "wait 0.1");
+        Assert.Contains("The button for ResetButtonClicked is hidden", Play.Printed);
+        Assert.Equal(9, Game.highScore);
+        // Shown as MainScreen.Start leaves it while Game.isReadyForAppStore is false; the flag stays true, as it also turns on the dummy purchases.
+        MainScreen.instance.resetButton.SetActive(true);
+        Play.Run("press MainScreen ResetButtonClicked", "wait 0.1");
         Assert.Equal(0, Game.highScore);
         Assert.Equal(0, PlayerPrefs.GetInt("High Score", -1));
         Play.Run("press MainScreen PlayButtonClicked");
@@ -186,6 +191,9 @@ public class JobTests
         Assert.Contains("Ad: video shown", Play.Printed);
         Assert.Contains("purchase of " + InAppController.playerFirstId + " not paid", Play.Printed);
         Assert.Contains("startActivity", Play.Printed);
+        Play.Run("press BirdItem 1 SelectButtonClicked", "wait 0.1");
+        Assert.Contains("The button for SelectButtonClicked is hidden", Play.Printed);
+        Assert.Contains("Robin selected, Kingfisher locked at 100,", Host.Status());
         Play.Run("press BirdItem 3 SelectButtonClicked", "wait 0.1");
         Assert.Equal(3, Game.currentPlayerIndex);
         Assert.True(PlayerScript.instance.playerImage[3].gameObject.activeSelf);
@@ -233,6 +241,7 @@ public class JobTests
         Game.highScore = 0;
         Scenes.Start(file);
         Assert.Equal(1, Game.highScore);
+        MainScreen.instance.resetButton.SetActive(true);
         Play.Run("press MainScreen ResetButtonClicked", "wait 0.1");
         Assert.Equal(0, Game.highScore);
         Assert.Equal(0, PlayerPrefs.GetInt("High Score"));
