@@ -45,9 +45,8 @@ public class GamePlayGUI : MonoBehaviour {
 		
 		else AdSettings.HideBannerAd();
 
-		// This runs right after the branch above, so when no purchase is made the banner is shown
-		// and then hidden at once in the same Start.
-		if(Game.addPurchasedStatus==0)				// dont hide if already purchased 
+		// This runs right after the branch above, so it hides the banner only once ad removal is bought.
+		if(Game.addPurchasedStatus!=0)				// hide if already purchased 
 			AdSettings.HideBannerAd();
 		
 		showMissionText();

@@ -70,7 +70,7 @@ public class PlatformScript : MonoBehaviour {
 			
 			if(transform.position.x > 3.0f)
 			{
-				if(transform.position.x < 500)
+				if(transform.position.x > 500)
 					transform.position = Vector3.zero ;
 			}
 			
@@ -107,7 +107,7 @@ public class PlatformScript : MonoBehaviour {
 		if(other.collider.CompareTag("Walls"))
 		{
 			dir *= -1 ;
-			tempSpeed *= dir ;
+			tempSpeed *= -1 ;
 			
 			targetVector.x = tempSpeed ;
 		}

@@ -61,7 +61,7 @@ public class PlayerScript : MonoBehaviour {
 
 		if(Game.gameState == Game.GameState.AutoMode)
 		{
-			if(myTransform.position.y >= -0.3f || myTransform.position.y <= 0.3f)
+			if(myTransform.position.y >= -0.3f && myTransform.position.y <= 0.3f)
 				InputScript.instance.ShotRope();
 		}
 

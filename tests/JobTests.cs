@@ -33,6 +33,8 @@ public class JobTests
     {
         Play.Boot();
         Play.Run("press MainScreen PlayButtonClicked", "wait 0.1");
+        Assert.Contains("Ad: banner shown at the Top", Play.Printed);
+        Assert.DoesNotContain("Ad: banner hidden", Play.Printed);
         Assert.Matches("up: menu, hint Score (750|12 Perfect Hit) And Unloack Character,", Host.Status());
         float top = MainMenuEffect.instance.uperPart.transform.position.y, bottom = MainMenuEffect.instance.lowerPart.transform.position.y;
         Play.Mark();
@@ -64,6 +66,9 @@ public class JobTests
         for (int i = 0; i < 120; i++) { Play.Run("wait 0.02"); lo = System.Math.Min(lo, next.position.x); hi = System.Math.Max(hi, next.position.x); }
         Assert.InRange(lo, -2.2f, -1.8f);
         Assert.InRange(hi, 1.8f, 2.2f);
+        next.position = new Vector3(3.2f, next.position.y, 0);
+        Play.Run("wait 0.1");
+        Assert.Equal(8, next.position.y);
     }
 
     [Fact]
