@@ -16,9 +16,9 @@ public class CharacterSelectionScreen : MonoBehaviour
 
     void AssignAudioToButtons()
     {
-        for (int i1 = 0; i1 < buttons.Length; i1++)
+        for (int i = 0; i < buttons.Length; i++)
         {
-            buttons[i1].soundOnClick = SoundFxManager.instance.buttonTapSound;
+            buttons[i].soundOnClick = SoundFxManager.instance.buttonTapSound;
         }
     }
 

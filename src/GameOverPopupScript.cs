@@ -21,11 +21,11 @@ public class GameOverPopupScript : MonoBehaviour
     }
     void AssignAudioToButtons()
     {
-        for (int i1 = 0; i1 < buttons.Length; i1++)
+        for (int i = 0; i < buttons.Length; i++)
         {
 
             // Needs SoundFxManager to exist before this Start runs.
-            buttons[i1].soundOnClick = SoundFxManager.instance.buttonTapSound;
+            buttons[i].soundOnClick = SoundFxManager.instance.buttonTapSound;
 
         }
     }
