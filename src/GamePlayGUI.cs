@@ -109,17 +109,17 @@ public class GamePlayGUI : MonoBehaviour {
 	internal void ShowGameOverPopup()
 	{
 		gameplayHud.SetActive(false);
-		GameObject tempObj = Instantiate(gameOverPopup, Vector3.zero, Quaternion.identity) as GameObject;
+		Instantiate(gameOverPopup, Vector3.zero, Quaternion.identity);
 	}
 	
 	internal void ShowSaveMePopup()
 	{
-		GameObject tempObj = Instantiate(saveMePopup, Vector3.zero, Quaternion.identity) as GameObject;
+		Instantiate(saveMePopup, Vector3.zero, Quaternion.identity);
 	}
 	
 	internal void PlayerSelectionScreen()
 	{
-		GameObject tempObj = Instantiate(playerSelectionScreen, Vector3.zero, Quaternion.identity) as GameObject;
+		Instantiate(playerSelectionScreen, Vector3.zero, Quaternion.identity);
 	}
 	
 	internal void addRemovePurchased()				// purchase ad removal pack
