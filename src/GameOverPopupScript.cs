@@ -44,7 +44,7 @@ public class GameOverPopupScript : MonoBehaviour
         // MoveFrom slides both halves in from 5 units away, over 0.2 s, toward where they sit now.
         iTween.MoveFrom(uperPart, uperPart.transform.position + new Vector3(0, 5, 0), 0.2f);
         iTween.MoveFrom(lowerPart, lowerPart.transform.position + new Vector3(0, -5, 0), 0.2f);
-        scoreText.text = GameManager.instance.score.ToString();
+        scoreText.text = GameManager.instance.score;
         highScoreText.text = Game.highScore.ToString();
         // The score is stored as a string, so it must parse as an integer or this throws.
         if (int.Parse(GameManager.instance.score) > GameManager.instance.previousHighScore)

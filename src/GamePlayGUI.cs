@@ -89,7 +89,7 @@ public class GamePlayGUI : MonoBehaviour {
 	
 	internal void UpdateScore()
 	{
-		scoreText.text = GameManager.instance.score.ToString();	
+		scoreText.text = GameManager.instance.score;	
 	}
 	
 	internal void MainMenuButtonClicked()
