@@ -60,7 +60,7 @@ public class InAppControllerAndroid : MonoBehaviour {
 
     void consumePurchaseSucceededEvent(GooglePurchase purchase)
     {
-        Debug.Log(string.Concat("consumePurchaseSucceededEvent: ", purchase));
+        Debug.Log("consumePurchaseSucceededEvent: " + purchase);
     }
 
     void consumePurchaseFailedEvent(string error)
